@@ -68,7 +68,7 @@ public class BodyMove : MonoBehaviour {
         if (max2Time <= 0)
         {
             max2Time = 3;
-            InvokeRepeating("FuncCountTime2", 1.0f, 1.0f);
+            CancelInvoke("FuncCountTime2");
             GvrReticle2.MyInstance.FuncColorSetForDefault();
             isRoated = false;
             // Hard-coded resting pose for this part. Setting eulerAngles also undoes the spin

@@ -67,7 +67,7 @@ public class EngineMove : MonoBehaviour
         if (max2Time <= 0)
         {
             max2Time = 3;
-            InvokeRepeating("FuncCountTime2", 1.0f, 1.0f);
+            CancelInvoke("FuncCountTime2");
             GvrReticle2.MyInstance.FuncColorSetForDefault();
             isRoated = false;
             // Hard-coded resting pose. Setting eulerAngles also clears the spin accumulated while

@@ -65,7 +65,7 @@ public class FrontWheelMove : MonoBehaviour
         if (max2Time <= 0)
         {
             max2Time = 3;
-            InvokeRepeating("FuncCountTime2", 1.0f, 1.0f);
+            CancelInvoke("FuncCountTime2");
             GvrReticle2.MyInstance.FuncColorSetForDefault();
             isRoated = false;
             // The resting pose differs from the other parts. The 270° about x is needed for the

@@ -66,7 +66,7 @@ public class HandleMove : MonoBehaviour
         if (max2Time <= 0)
         {
             max2Time = 3;
-            InvokeRepeating("FuncCountTime2", 1.0f, 1.0f);
+            CancelInvoke("FuncCountTime2");
             GvrReticle2.MyInstance.FuncColorSetForDefault();
             isRoated = false;
             // Hard-coded resting pose for the handle. Setting eulerAngles also clears the spin
