@@ -112,6 +112,9 @@ namespace UnityEngine
             foreach (var load in loads.ToArray()) load.Advance(deltaTime);
         }
 
+        internal static IEnumerable<Component> ActiveComponents() =>
+            objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components);
+
         static bool Live(MonoBehaviour behaviour) => behaviour && behaviour.enabled && behaviour.gameObject.activeInHierarchy;
 
         internal static void Step(Routine routine)

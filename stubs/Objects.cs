@@ -22,8 +22,7 @@ namespace UnityEngine
         public override bool Equals(object other) => other is Object o ? this == o : other == null && IsNull(this);
         public override int GetHashCode() => base.GetHashCode();
 
-        public static T FindObjectOfType<T>() where T : Object =>
-            EngineLoop.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>().FirstOrDefault();
+        public static T FindObjectOfType<T>() where T : Object => EngineLoop.ActiveComponents().OfType<T>().FirstOrDefault();
     }
 
     public sealed class GameObject : Object
@@ -179,8 +178,7 @@ namespace UnityEngine
     public static class Physics
     {
         public static Collider[] OverlapSphere(Vector3 position, float radius) =>
-            EngineLoop.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<Collider>()
-                .Where(c => Distance(c, position) <= radius).ToArray();
+            EngineLoop.ActiveComponents().OfType<Collider>().Where(c => Distance(c, position) <= radius).ToArray();
 
         static float Distance(Collider collider, Vector3 point)
         {

@@ -43,7 +43,7 @@ public class FirstSceneTests
     [InlineData(25, true, false)]
     [InlineData(85, false, true)]
     [InlineData(-30, false, false)]
-    public void WalkingAndTheShoeKeepToTheirPitchRanges(float pitch, bool walks, bool shoe)
+    public void WalkingAndTheShoeKeepToTheirPitchRanges(int pitch, bool walks, bool shoe)
     {
         Run("scene FirstScene", "wait 0.1", "look " + pitch + " 0", "wait 0.5");
         Assert.Equal(walks, Position("Player").z > 0.1f);
