@@ -99,8 +99,7 @@ namespace UnityEngine
             {
                 if (!invokes.Contains(invoke) || invoke.due > now + Slack) continue;
                 invoke.due += invoke.rate;
-                if (invoke.target) Call(invoke.target, invoke.method);
-                else invokes.Remove(invoke);
+                Call(invoke.target, invoke.method);
             }
 
             foreach (var routine in routines.ToArray())
