@@ -96,7 +96,7 @@ public class BodyMove : MonoBehaviour {
     {
         // Leaving resets the counters so ticks from a broken gaze do not carry over.
         maxTime = 2;
-        max2Time = 2;
+        max2Time = 3;
         GvrReticle2.MyInstance.FuncColorSetForDefault();
         CancelInvoke("FuncCountTime");
         CancelInvoke("FuncCountTime2");

@@ -96,7 +96,7 @@ public class EngineMove : MonoBehaviour
     {
         // Leaving resets the counters so an interrupted gaze never keeps partial ticks.
         maxTime = 2;
-        max2Time = 2;
+        max2Time = 3;
         GvrReticle2.MyInstance.FuncColorSetForDefault();
         CancelInvoke("FuncCountTime");
         CancelInvoke("FuncCountTime2");

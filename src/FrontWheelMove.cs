@@ -94,7 +94,7 @@ public class FrontWheelMove : MonoBehaviour
     {
         // Leaving resets the counters so partial ticks from a broken gaze are dropped.
         maxTime = 2;
-        max2Time = 2;
+        max2Time = 3;
         GvrReticle2.MyInstance.FuncColorSetForDefault();
         CancelInvoke("FuncCountTime");
         CancelInvoke("FuncCountTime2");

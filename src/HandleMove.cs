@@ -95,7 +95,7 @@ public class HandleMove : MonoBehaviour
     {
         // Leaving resets the counters so an interrupted gaze keeps no partial ticks.
         maxTime = 2;
-        max2Time = 2;
+        max2Time = 3;
         GvrReticle2.MyInstance.FuncColorSetForDefault();
         CancelInvoke("FuncCountTime");
         CancelInvoke("FuncCountTime2");
