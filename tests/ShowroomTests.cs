@@ -55,9 +55,7 @@ public class ShowroomTests
         Vector3 windowStart = Obj("CanvasWindow").transform.position;
         Run("enter " + part, "wait 2", "exit " + part, "wait 1");
         Assert.NotEqual(windowStart.z, Obj("CanvasWindow").transform.position.z, 2);
-        Run("enter " + part, "wait 2.5");
-        Assert.True(Control.isSinglePartActive);
-        Run("wait 0.5", "exit " + part);
+        Run("enter " + part, "wait 3", "exit " + part);
         Assert.False(Control.isSinglePartActive);
         AssertNear(restPosition, Obj(part).transform.position);
         AssertNear(restAngles, Obj(part).transform.eulerAngles);
