@@ -14,8 +14,7 @@ public class CyanColorButton : MonoBehaviour {
             maxTime = 2;
             CancelInvoke("FuncTimeCount");
             GvrReticle2.MyInstance.FuncColorSetForDefault();
-            string colorToSet = "cyan";
-            CarGameControl.MyInstance.FuncColorset(colorToSet);
+            CarGameControl.MyInstance.FuncColorset("cyan");
         }
     }
 

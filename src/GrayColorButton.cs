@@ -14,8 +14,7 @@ public class GrayColorButton : MonoBehaviour {
             maxTime = 2;
             CancelInvoke("FuncTimeCount");
             GvrReticle2.MyInstance.FuncColorSetForDefault();
-            string colorToSet = "grey";
-            CarGameControl.MyInstance.FuncColorset(colorToSet);
+            CarGameControl.MyInstance.FuncColorset("grey");
         }
     }
 

@@ -14,8 +14,7 @@ public class GreenColorButton : MonoBehaviour {
             maxTime = 2;
             CancelInvoke("FuncTimeCount");
             GvrReticle2.MyInstance.FuncColorSetForDefault();
-            string colorToSet = "green";
-            CarGameControl.MyInstance.FuncColorset(colorToSet);
+            CarGameControl.MyInstance.FuncColorset("green");
         }
     }
 
