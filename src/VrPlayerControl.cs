@@ -116,22 +116,22 @@ public class VrPlayerControl : MonoBehaviour
         if(vrCamera.eulerAngles.x > traggleAngleEnd)
         {
 
-            (shoe.GetComponent<Animator>()).enabled = false;
+            shoe.GetComponent<Animator>().enabled = false;
         }
 
 
         if(isShoeActive)
         {
 
-            (shoe.GetComponent<ShowAnimationControl>()).enabled = true;
-            (shoe.GetComponent<Animator>()).enabled = true;
+            shoe.GetComponent<ShowAnimationControl>().enabled = true;
+            shoe.GetComponent<Animator>().enabled = true;
             gvrReticleCursor.SetActive(false);
 
         }
         else
         {
-            (shoe.GetComponent<ShowAnimationControl>()).enabled = false;
-            (shoe.GetComponent<Animator>()).enabled = false;
+            shoe.GetComponent<ShowAnimationControl>().enabled = false;
+            shoe.GetComponent<Animator>().enabled = false;
             gvrReticleCursor.SetActive(true);
         }
 
