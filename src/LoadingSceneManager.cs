@@ -10,7 +10,7 @@ public class LoadingSceneManager : MonoBehaviour
     public Text loadingText;
     public Text loadingText2;
     private string loadingString;
-    private int loadingTime;
+    private int loadingPercent;
 
     AsyncOperation asyncOperator;
 
@@ -34,9 +34,9 @@ public class LoadingSceneManager : MonoBehaviour
         {
 
             // Unity holds progress near 0.9 until activation, so the label tends to stop near 90%.
-            loadingTime = (int)(asyncOperator.progress * 100);
-            loadingText.text = "Loading ......" + loadingTime + "%";
-            loadingText2.text = "Loading ......" + loadingTime + "%";
+            loadingPercent = (int)(asyncOperator.progress * 100);
+            loadingText.text = "Loading ......" + loadingPercent + "%";
+            loadingText2.text = "Loading ......" + loadingPercent + "%";
 
             // Wait one frame so the text redraws between checks.
             yield return null;
