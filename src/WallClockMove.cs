@@ -32,10 +32,10 @@ public class WallClockMove : MonoBehaviour {
             GvrReticle2.MyInstance.FuncColorSetForDefault();
 
             GameObject parentNode = gameObject.transform.parent.gameObject;
-            GameObject hideObject = parentNode.transform.GetChild(1).gameObject;
+            GameObject showObject = parentNode.transform.GetChild(1).gameObject;
 
             gameObject.SetActive(false);
-            hideObject.SetActive(true);
+            showObject.SetActive(true);
 
             // Set before FuncWallClockShow. While it is true, the Move handlers refuse to start
             // another copy.
